@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class Tasks
 {
@@ -53,4 +54,39 @@ public class MarketShelves : MonoBehaviour
             }
         }
     }    
+}
+
+/// <summary>
+/// The shopping list: one Tasks for each item name set in the Inspector.
+/// </summary>
+public class Market : MonoBehaviour
+{
+    public static string itemOnShelf;
+    public string[] items;
+    List<Tasks> tasks = new List<Tasks>();
+
+    void Start()
+    {
+        for (int i = 0; i < items.Length; i++)
+        {
+            tasks.Add(new Tasks(items[i]));
+        }
+    }
+
+    // The shelf's Get button: takes the item on the shelf the player stands at off the list.
+    public void Get()
+    {
+        for (int i = tasks.Count - 1; i >= 0; i--)
+        {
+            if (tasks[i].item == itemOnShelf)
+            {
+                tasks.RemoveAt(i);
+            }
+        }
+    }
+
+    public bool CheckRemainingItem()
+    {
+        return tasks.Count == 0;
+    }
 }

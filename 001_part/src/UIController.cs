@@ -122,9 +122,9 @@ public class UIController : MonoBehaviour
 
 	IEnumerator StartDelayMiniMap(){
 		 
-		// This is a scaled wait, so while the objective panel holds timeScale at 0 it ends only
-		// after Ok restores time.
-		yield return new WaitForSeconds (0.35f);
+		// A real-time wait, since the objective panel holds timeScale at 0: the minimap player
+		// hides while the objective shows, and Ok brings it back.
+		yield return StartCoroutine (CoroutineUtil.WaitForRealSeconds (0.35f));
 
 		if(MiniMapPlayer!=null){
 			MiniMapPlayer.SetActive(false);
