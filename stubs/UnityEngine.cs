@@ -37,7 +37,10 @@ namespace UnityEngine {
 				if (!r.done && r.waitFor == null && r.stepped < frame && Time.time >= r.waitUntil)
 					r.Step ();
 			}
-			routines.RemoveAll (r => r.done);
+			for (int i = routines.Count - 1; i >= 0; i--) {
+				if (routines[i].done)
+					routines.RemoveAt (i);
+			}
 			Input.wasHeld = Input.mouseHeld;
 		}
 
