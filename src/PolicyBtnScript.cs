@@ -3,9 +3,6 @@ using UnityEngine.UI;
 
 public class PolicyBtnScript : MonoBehaviour {
 
-	public PolicyBtnScript() {
-	}
-
     public void BtnClicked()
     {
 		// Opens the policy page through the platform's URL handler.

@@ -69,7 +69,7 @@ public class UIController : MonoBehaviour
 	{
 		canShowAd = true;
 		if (Gm != null) {
-			levelNo = (int)Gm.LevelNo;
+			levelNo = Gm.LevelNo;
 		}
 
 		if (objectiveOpen) {
@@ -295,7 +295,7 @@ public class UIController : MonoBehaviour
 		for ( int i= 0; i <text.Length; i++)
 		{
 			gradualText+=text[i];
-			obj.text = gradualText+""; 
+			obj.text = gradualText;
 
 			yield return StartCoroutine( CoroutineUtil.WaitForRealSeconds (speed) );
 			if(i ==text.Length-1){

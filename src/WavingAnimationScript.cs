@@ -18,7 +18,7 @@ public class WavingAnimationScript : MonoBehaviour {
 		v4f.y -= Time.deltaTime*0.1f*f*Random.value;
 
 		
-		GetComponent<Renderer>().material.SetVector("_WaveAndDistance", new Vector4 (v4f.x,v4f.y,v4f.z,v4f.w));
+		GetComponent<Renderer>().material.SetVector("_WaveAndDistance", v4f);
 		
 
 	}

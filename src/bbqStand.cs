@@ -36,7 +36,7 @@ public class bbqStand : MonoBehaviour
 			// stays put through the 3 s complete delay.
 			playerTrans.position = targetPos.position;
 			playerTrans.LookAt (bbq.transform.position);
-			playerTrans.GetComponent<Invector.CharacterController.vTopDownController> ().LockMovement = true;
+			playerTrans.GetComponent<vTopDownController> ().LockMovement = true;
 			particles.SetActive (true);
 			shoppingBag.SetActive (false);
 			Uc.LevelStateChange ("Complete", 3);

@@ -2,14 +2,14 @@ using UnityEngine;
 
 [System.Serializable]
 public class screen_autoresolution : MonoBehaviour {
-	public object xres;
-	public object yres;
+	public int xres;
+	public int yres;
 	public bool full_screen;
 	
 	public virtual void  Update (){
 		// Switches only once, using the desktop resolution captured in Start.
 		if (!full_screen){
-			Screen.SetResolution(System.Convert.ToInt32(xres),System.Convert.ToInt32(yres),true);
+			Screen.SetResolution(xres,yres,true);
 			full_screen = true;
 		}
 	}
