@@ -38,13 +38,13 @@ public class ControlChange : MonoBehaviour
 			Interact.SetActive (false);
 		}
 	}
-	public void OnClick(int tempSelect)
+	public void OnClick(int index)
 	{
 		print("It Was Clicked");
 		// Invoking with no subscribers would throw, so it is skipped; the prompt still hides.
 		if (controlChange != null)
 		{
-			controlChange (tempSelect);
+			controlChange (index);
 		}
 		Interact.SetActive (false);
 	}

@@ -27,24 +27,24 @@ public class ConversationCollider : MonoBehaviour {
         if(col.tag == "Player"&& !done) {
             // TextsPanel must carry MyTextPanel, or GetComponent returns null and the next lines
             // throw.
-            MyTextPanel tempreaddata=TextsPanel.GetComponent<MyTextPanel>();
+            MyTextPanel panel=TextsPanel.GetComponent<MyTextPanel>();
 
-            tempreaddata.EnableAfterComplete = new GameObject[EnableAfterComplete.Length];
+            panel.EnableAfterComplete = new GameObject[EnableAfterComplete.Length];
             // The panel holds this collider's own array, not a copy.
-            tempreaddata.EnableAfterComplete = EnableAfterComplete;
+            panel.EnableAfterComplete = EnableAfterComplete;
 
-            tempreaddata.DisableAfterComplete = new GameObject[DisableAfterComplete.Length];
-            tempreaddata.DisableAfterComplete = DisableAfterComplete;
+            panel.DisableAfterComplete = new GameObject[DisableAfterComplete.Length];
+            panel.DisableAfterComplete = DisableAfterComplete;
             col.transform.position = transform.position;
             col.transform.rotation = transform.rotation;
 
-            tempreaddata.conversationTexts = new string[panelTexts.Length];
-            tempreaddata.ChangeHint = NewHintText;
+            panel.conversationTexts = new string[panelTexts.Length];
+            panel.ChangeHint = NewHintText;
 
             // Texts are copied into a fresh array, unlike the object lists.
             for (int i = 0; i < panelTexts.Length; i++)
             {
-                tempreaddata.conversationTexts[i] = panelTexts[i];
+                panel.conversationTexts[i] = panelTexts[i];
             }
 
             TextsPanel.SetActive(true);

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TriggerRacing : MonoBehaviour 
 {
-	int temp;
+	int enteredBy;
 	public UIController Uc;
 
 	void Start () 
@@ -17,15 +17,15 @@ public class TriggerRacing : MonoBehaviour
 
 	void OnTriggerEnter (Collider obj)
 	{
-		// Any collider fails the level while temp is 0; only Player or Enemy set temp and stop
-		// repeats.
-		if (temp == 0) {
+		// Any collider fails the level while enteredBy is 0; only Player or Enemy set enteredBy
+		// and stop repeats.
+		if (enteredBy == 0) {
 
 		if (obj.tag == "Player") {
-			temp = 1;
+			enteredBy = 1;
 		}
 		else if (obj.tag == "Enemy") {
-			temp = 2;
+			enteredBy = 2;
 		}
 		Uc.LevelStateChange ("Fail", 1);
 		}
